@@ -1,4 +1,11 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
+using Microsoft.Win32;
 
 namespace NettoyeurAppData
 {
@@ -47,6 +54,7 @@ namespace NettoyeurAppData
 
             ApplyLanguage();
             SetStatus("statusReady");
+            btnScan.Click += async (sender, e) => await ScanAsync();
             cmbLanguage.SelectedIndexChanged += (sender, e) =>
             {
                 currentLanguage = (string)cmbLanguage.SelectedItem;
@@ -74,8 +82,153 @@ namespace NettoyeurAppData
             }
         }
 
+        /// <summary>
+        /// Job 3: fills the list with one row for each folder of Roaming and Local AppData. The
+        /// disk and registry work runs on the thread pool; the rows are made on the UI thread.
+        /// </summary>
+        internal async Task ScanAsync()
+        {
+            SetStatus("statusScanning");
+            listView.Items.Clear();
+            SetStatus("statusSearchingApps");
+            var applications = await Task.Run(() => FindInstalledApplications());
+            SetStatus("statusAnalyzingAppData");
+            bool deepScan = chkDeepScan.Checked;
+            var entries = await Task.Run(() => AnalyzeAppData(applications, deepScan));
+            listView.Items.AddRange(entries.Select(MakeItem).ToArray());
+            SetStatus("statusScanFinished", listView.Items.Count);
+        }
+
+        /// <summary>
+        /// The installed applications: the folders directly inside Program Files and Program
+        /// Files (x86) at the root of every ready drive, by folder name (case-insensitive) with
+        /// their full path.
+        /// </summary>
+        static Dictionary<string, string> FindInstalledApplications()
+        {
+            var applications = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            foreach (var drive in DriveInfo.GetDrives().Where(d => d.IsReady))
+            {
+                foreach (var programFiles in new[] { "Program Files", "Program Files (x86)" })
+                {
+                    var root = Path.Combine(drive.RootDirectory.FullName, programFiles);
+                    if (!Directory.Exists(root)) continue;
+                    foreach (var folder in Directory.GetDirectories(root)) applications[Path.GetFileName(folder)] = folder;
+                }
+            }
+            return applications;
+        }
+
+        /// <summary>
+        /// One entry for each folder directly inside Roaming and Local AppData. A folder written
+        /// within the last 30 days may still be in use, so only a deep scan lists it.
+        /// </summary>
+        static List<AppDataEntry> AnalyzeAppData(Dictionary<string, string> applications, bool deepScan)
+        {
+            var entries = new List<AppDataEntry>();
+            foreach (var appData in new[] { Environment.SpecialFolder.ApplicationData, Environment.SpecialFolder.LocalApplicationData })
+            {
+                var root = Environment.GetFolderPath(appData);
+                if (!Directory.Exists(root)) continue;
+                foreach (var folder in new DirectoryInfo(root).GetDirectories())
+                {
+                    if (!deepScan && folder.LastWriteTime > DateTime.Now.AddDays(-30)) continue;
+                    applications.TryGetValue(folder.Name, out var applicationPath);
+                    entries.Add(new AppDataEntry
+                    {
+                        Name = folder.Name,
+                        Path = folder.FullName,
+                        InRegistry = HasRegistryKey(folder.Name),
+                        ApplicationPath = applicationPath,
+                        Size = FolderSize(folder),
+                        LastModified = folder.LastWriteTime,
+                    });
+                }
+            }
+            return entries;
+        }
+
+        static bool HasRegistryKey(string name)
+        {
+            foreach (var hive in new[] { Registry.CurrentUser, Registry.LocalMachine })
+            {
+                using (var key = hive.OpenSubKey(@"Software\" + name))
+                {
+                    if (key != null) return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// The total size of the files below folder, skipping what can't be read.
+        /// </summary>
+        static long FolderSize(DirectoryInfo folder)
+        {
+            long size = 0;
+            try
+            {
+                foreach (var file in folder.GetFiles()) size += file.Length;
+                foreach (var subfolder in folder.GetDirectories()) size += FolderSize(subfolder);
+            }
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+            {
+            }
+            return size;
+        }
+
+        static string FormatSize(long bytes)
+        {
+            string[] units = { "B", "KB", "MB", "GB", "TB" };
+            double size = bytes;
+            int unit = 0;
+            for (; size >= 1024 && unit < units.Length - 1; unit++) size /= 1024;
+            return string.Format("{0:0.#} {1}", size, units[unit]);
+        }
+
+        ListViewItem MakeItem(AppDataEntry entry)
+        {
+            var item = new ListViewItem(new[]
+            {
+                entry.Name,
+                T("statusPresent"),
+                T(entry.InRegistry ? "statusPresent" : "statusAbsent"),
+                T(entry.ApplicationPath != null ? "statusPresent" : "statusNotFound"),
+                entry.IsResidue ? "⚠️" : "",
+                FormatSize(entry.Size),
+                entry.LastModified.ToShortDateString(),
+                entry.ApplicationPath ?? "",
+            }) { Tag = entry };
+            Paint(item);
+            return item;
+        }
+
+        /// <summary>
+        /// A residue row is red; other rows keep the list's colours.
+        /// </summary>
+        void Paint(ListViewItem item)
+        {
+            if (((AppDataEntry)item.Tag).IsResidue) item.BackColor = Color.LightCoral;
+        }
+
         string T(string key) => Translations.Get(key, currentLanguage);
 
         void SetStatus(string key, params object[] args) => statusLabel.Text = string.Format(T(key), args);
+    }
+
+    /// <summary>
+    /// What a scan found about one AppData folder; the Tag of its row.
+    /// </summary>
+    class AppDataEntry
+    {
+        public string Name, Path, ApplicationPath;
+        public bool InRegistry;
+        public long Size;
+        public DateTime LastModified;
+
+        /// <summary>
+        /// Neither a registry key nor an installed application of that name.
+        /// </summary>
+        public bool IsResidue => !InRegistry && ApplicationPath == null;
     }
 }

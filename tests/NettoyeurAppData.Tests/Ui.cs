@@ -9,31 +9,46 @@ using Xunit;
 namespace NettoyeurAppData.Tests
 {
     /// <summary>
-    /// Runs a test body against a Form1 shown on its own UI thread, as Program.Main builds it,
-    /// and closes the window when the body ends.
+    /// Runs each test body against a Form1 shown on one UI thread that lives as long as the tests
+    /// (Mono's Windows Forms posts async continuations to the first UI thread only), and closes
+    /// the window when the body ends.
     /// </summary>
     static class Ui
     {
-        static Ui() => ApplicationConfiguration.Initialize();
+        static readonly Control uiThread;
+
+        static Ui()
+        {
+            // The UI thread may not touch Ui's static fields before this constructor ends.
+            var ready = new TaskCompletionSource<Control>();
+            var thread = new Thread(() =>
+            {
+                ApplicationConfiguration.Initialize();
+                var control = new Control();
+                control.CreateControl();
+                ready.SetResult(control);
+                Application.Run();
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            uiThread = ready.Task.Result;
+        }
 
         public static void Run(Func<Form1, Task> body)
         {
-            Exception error = null;
-            var thread = new Thread(() =>
+            var done = new TaskCompletionSource<bool>();
+            uiThread.BeginInvoke((Action)(() =>
             {
                 var form = new Form1();
                 form.Shown += async (sender, e) =>
                 {
-                    try { await body(form); }
-                    catch (Exception ex) { error = ex; }
+                    try { await body(form); done.SetResult(true); }
+                    catch (Exception ex) { done.SetException(ex); }
                     form.Close();
                 };
-                Application.Run(form);
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(TimeSpan.FromMinutes(2)), "the window did not close");
-            if (error != null) throw new Exception(error.Message, error);
+                form.Show();
+            }));
+            Assert.True(done.Task.Wait(TimeSpan.FromMinutes(2)), "the test did not end");
         }
 
         public static Control Find(this Form1 form, string name) => form.Controls.Find(name, true)[0];
