@@ -26,8 +26,14 @@ namespace NettoyeurAppData
         internal readonly Button btnScan = new Button { Name = "btnScan", AutoSize = true };
         internal readonly Button btnSelectAll = new Button { Name = "btnSelectAll", AutoSize = true };
         internal readonly Button btnDelete = new Button { Name = "btnDelete", AutoSize = true };
-        internal readonly ListView listView = new ListView { Name = "listView", Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true, MultiSelect = true };
+        internal readonly ListView listView = new ListView { Name = "listView", Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true, MultiSelect = true, HideSelection = false };
         internal readonly ToolStripStatusLabel statusLabel = new ToolStripStatusLabel();
+
+        /// <summary>
+        /// Full paths of the folders protected with Ctrl+Click, kept while the window is open so
+        /// that a new scan shows them green again.
+        /// </summary>
+        readonly HashSet<string> protectedPaths = new HashSet<string>();
 
         public Form1()
         {
@@ -55,6 +61,8 @@ namespace NettoyeurAppData
             ApplyLanguage();
             SetStatus("statusReady");
             btnScan.Click += async (sender, e) => await ScanAsync();
+            btnSelectAll.Click += (sender, e) => SelectResidues();
+            listView.MouseClick += (sender, e) => ToggleProtection(listView.GetItemAt(e.X, e.Y), ModifierKeys);
             cmbLanguage.SelectedIndexChanged += (sender, e) =>
             {
                 currentLanguage = (string)cmbLanguage.SelectedItem;
@@ -204,11 +212,46 @@ namespace NettoyeurAppData
         }
 
         /// <summary>
-        /// A residue row is red; other rows keep the list's colours.
+        /// A residue row is red, or green once protected; other rows keep the list's colours.
         /// </summary>
         void Paint(ListViewItem item)
         {
-            if (((AppDataEntry)item.Tag).IsResidue) item.BackColor = Color.LightCoral;
+            var entry = (AppDataEntry)item.Tag;
+            if (entry.IsResidue) item.BackColor = protectedPaths.Contains(entry.Path) ? Color.LightGreen : Color.LightCoral;
+        }
+
+        /// <summary>
+        /// A red row: a residue that is not protected, the only kind of row that may be deleted.
+        /// </summary>
+        bool IsRed(ListViewItem item)
+        {
+            var entry = (AppDataEntry)item.Tag;
+            return entry.IsResidue && !protectedPaths.Contains(entry.Path);
+        }
+
+        /// <summary>
+        /// Job 4: selects every red row and no other.
+        /// </summary>
+        internal void SelectResidues()
+        {
+            foreach (ListViewItem item in listView.Items) item.Selected = IsRed(item);
+            SetStatus("statusResiduesSelected", listView.SelectedItems.Count);
+        }
+
+        /// <summary>
+        /// Job 5: a Ctrl+Click on a residue row protects it, or takes its protection back.
+        /// </summary>
+        internal void ToggleProtection(ListViewItem item, Keys modifiers)
+        {
+            if (modifiers != Keys.Control || item == null || !((AppDataEntry)item.Tag).IsResidue) return;
+            var entry = (AppDataEntry)item.Tag;
+            if (protectedPaths.Remove(entry.Path)) SetStatus("statusProtectionRemoved", entry.Name);
+            else
+            {
+                protectedPaths.Add(entry.Path);
+                SetStatus("statusProtected", entry.Name);
+            }
+            Paint(item);
         }
 
         string T(string key) => Translations.Get(key, currentLanguage);
