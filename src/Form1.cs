@@ -35,6 +35,11 @@ namespace NettoyeurAppData
         /// </summary>
         readonly HashSet<string> protectedPaths = new HashSet<string>();
 
+        /// <summary>
+        /// Shows a message box; tests put an answer of their own here.
+        /// </summary>
+        internal Func<string, string, MessageBoxButtons, MessageBoxIcon, DialogResult> showMessage = MessageBox.Show;
+
         public Form1()
         {
             Width = 1100;
@@ -62,6 +67,7 @@ namespace NettoyeurAppData
             SetStatus("statusReady");
             btnScan.Click += async (sender, e) => await ScanAsync();
             btnSelectAll.Click += (sender, e) => SelectResidues();
+            btnDelete.Click += async (sender, e) => await DeleteSelectedAsync();
             listView.MouseClick += (sender, e) => ToggleProtection(listView.GetItemAt(e.X, e.Y), ModifierKeys);
             cmbLanguage.SelectedIndexChanged += (sender, e) =>
             {
@@ -254,9 +260,59 @@ namespace NettoyeurAppData
             Paint(item);
         }
 
+        /// <summary>
+        /// Job 6: deletes the AppData folders of the selected red rows once the user confirms,
+        /// then scans again. Registry keys are left alone.
+        /// </summary>
+        internal async Task DeleteSelectedAsync()
+        {
+            var selected = listView.SelectedItems.Cast<ListViewItem>().ToList();
+            if (selected.Count == 0)
+            {
+                Say(T("msgNoSelection"), "msgNoSelectionTitle", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            var deletable = selected.Where(IsRed).Select(item => (AppDataEntry)item.Tag).ToList();
+            if (deletable.Count < selected.Count)
+            {
+                Say(F("msgProtectionActive", selected.Count - deletable.Count), "msgProtectionActiveTitle", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            if (deletable.Count == 0)
+            {
+                Say(T("msgNoDeletableResidues"), "msgNoDeletableResiduesTitle", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            var names = string.Concat(deletable.Take(10).Select(entry => entry.Name + "\n"));
+            var question = F("msgConfirmDelete", deletable.Count, names, deletable.Count > 10 ? "..." : "");
+            if (Say(question, "msgConfirmDeleteTitle", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes) return;
+
+            SetStatus("statusDeleting");
+            int deleted = 0, failed = 0;
+            foreach (var entry in deletable)
+            {
+                try
+                {
+                    await Task.Run(() => Directory.Delete(entry.Path, true));
+                    deleted++;
+                }
+                catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+                {
+                    failed++;
+                }
+                SetStatus("statusDeletingProgress", deleted + failed, deletable.Count);
+            }
+            var report = F("statusDeleted", deleted) + (failed > 0 ? "\n" + F("statusFailed", failed) : "");
+            Say(F("msgDeleteFinished", report), "msgDeleteFinishedTitle", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            await ScanAsync();
+        }
+
+        DialogResult Say(string text, string titleKey, MessageBoxButtons buttons, MessageBoxIcon icon) => showMessage(text, T(titleKey), buttons, icon);
+
+        string F(string key, params object[] args) => string.Format(T(key), args);
+
         string T(string key) => Translations.Get(key, currentLanguage);
 
-        void SetStatus(string key, params object[] args) => statusLabel.Text = string.Format(T(key), args);
+        void SetStatus(string key, params object[] args) => statusLabel.Text = F(key, args);
     }
 
     /// <summary>
