@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -68,6 +69,11 @@ namespace NettoyeurAppData
             btnScan.Click += async (sender, e) => await ScanAsync();
             btnSelectAll.Click += (sender, e) => SelectResidues();
             btnDelete.Click += async (sender, e) => await DeleteSelectedAsync();
+            listView.MouseDoubleClick += (sender, e) =>
+            {
+                var item = listView.GetItemAt(e.X, e.Y);
+                if (item != null) OpenDetectedPath(item);
+            };
             listView.MouseClick += (sender, e) => ToggleProtection(listView.GetItemAt(e.X, e.Y), ModifierKeys);
             cmbLanguage.SelectedIndexChanged += (sender, e) =>
             {
@@ -304,6 +310,27 @@ namespace NettoyeurAppData
             var report = F("statusDeleted", deleted) + (failed > 0 ? "\n" + F("statusFailed", failed) : "");
             Say(F("msgDeleteFinished", report), "msgDeleteFinishedTitle", MessageBoxButtons.OK, MessageBoxIcon.Information);
             await ScanAsync();
+        }
+
+        /// <summary>
+        /// Job 7: opens the folder of the row's installed application in Explorer.
+        /// </summary>
+        internal void OpenDetectedPath(ListViewItem item)
+        {
+            var path = ((AppDataEntry)item.Tag).ApplicationPath;
+            if (path == null) Say(T("msgNoPathDetected"), "msgNoPathDetectedTitle", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            else if (!Directory.Exists(path)) Say(F("msgPathNotFound", path), "msgPathNotFoundTitle", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            else
+            {
+                try
+                {
+                    Process.Start("explorer.exe", "\"" + path + "\"");
+                }
+                catch (Exception ex)
+                {
+                    Say(F("msgOpenFolderError", ex.Message), "msgError", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+            }
         }
 
         DialogResult Say(string text, string titleKey, MessageBoxButtons buttons, MessageBoxIcon icon) => showMessage(text, T(titleKey), buttons, icon);
