@@ -21,7 +21,7 @@ namespace NettoyeurAppData
         /// </summary>
         static readonly string[] Languages = { "Français", "English", "Español", "Deutsch", "Italiano", "Português" };
 
-        internal string currentLanguage = "Français";
+        string currentLanguage = "Français";
         internal readonly ComboBox cmbLanguage = new ComboBox { Name = "cmbLanguage", DropDownStyle = ComboBoxStyle.DropDownList, Width = 110 };
         internal readonly CheckBox chkDeepScan = new CheckBox { Name = "chkDeepScan", AutoSize = true };
         internal readonly Button btnScan = new Button { Name = "btnScan", AutoSize = true };
