@@ -219,14 +219,14 @@ namespace NettoyeurAppData
                 entry.LastModified.ToShortDateString(),
                 entry.ApplicationPath ?? "",
             }) { Tag = entry };
-            Paint(item);
+            ColourRow(item);
             return item;
         }
 
         /// <summary>
         /// A residue row is red, or green once protected; other rows keep the list's colours.
         /// </summary>
-        void Paint(ListViewItem item)
+        void ColourRow(ListViewItem item)
         {
             var entry = (AppDataEntry)item.Tag;
             if (entry.IsResidue) item.BackColor = protectedPaths.Contains(entry.Path) ? Color.LightGreen : Color.LightCoral;
@@ -255,15 +255,15 @@ namespace NettoyeurAppData
         /// </summary>
         internal void ToggleProtection(ListViewItem item, Keys modifiers)
         {
-            if (modifiers != Keys.Control || item == null || !((AppDataEntry)item.Tag).IsResidue) return;
-            var entry = (AppDataEntry)item.Tag;
+            var entry = (AppDataEntry)item?.Tag;
+            if (modifiers != Keys.Control || entry == null || !entry.IsResidue) return;
             if (protectedPaths.Remove(entry.Path)) SetStatus("statusProtectionRemoved", entry.Name);
             else
             {
                 protectedPaths.Add(entry.Path);
                 SetStatus("statusProtected", entry.Name);
             }
-            Paint(item);
+            ColourRow(item);
         }
 
         /// <summary>

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using Xunit;
@@ -8,18 +7,6 @@ namespace NettoyeurAppData.Tests
 {
     public class DeleteTests
     {
-        /// <summary>Answers every message box with answer and keeps "title|text" of each.</summary>
-        static List<string> Answer(Form1 form, DialogResult answer)
-        {
-            var messages = new List<string>();
-            form.showMessage = (text, title, buttons, icon) =>
-            {
-                messages.Add(title + "|" + text);
-                return answer;
-            };
-            return messages;
-        }
-
         [Fact]
         public void DeleteRemovesTheConfirmedResiduesThenScansAgain()
         {
@@ -31,7 +18,7 @@ namespace NettoyeurAppData.Tests
                 {
                     await form.ScanAsync();
                     form.SelectResidues();
-                    var messages = Answer(form, DialogResult.Yes);
+                    var messages = Ui.Answer(form, DialogResult.Yes);
                     await form.DeleteSelectedAsync();
                     Assert.False(Directory.Exists(a) || Directory.Exists(b));
                     Assert.Equal(2, messages.Count);
@@ -56,11 +43,11 @@ namespace NettoyeurAppData.Tests
                 Ui.Run(async form =>
                 {
                     await form.ScanAsync();
-                    var messages = Answer(form, DialogResult.No);
+                    var messages = Ui.Answer(form, DialogResult.No);
                     await form.DeleteSelectedAsync();
                     Assert.StartsWith("Aucune sélection|", Assert.Single(messages));
 
-                    messages = Answer(form, DialogResult.Yes);
+                    messages = Ui.Answer(form, DialogResult.Yes);
                     form.ToggleProtection(Row(form, disk.Id + "Guarded"), Keys.Control);
                     Row(form, disk.Id + "Guarded").Selected = Row(form, disk.Id + "Keyed").Selected = true;
                     await form.DeleteSelectedAsync();
@@ -69,12 +56,12 @@ namespace NettoyeurAppData.Tests
                     Assert.StartsWith("Aucun résidu supprimable|", messages[1]);
 
                     Row(form, disk.Id + "Residue").Selected = true;
-                    messages = Answer(form, DialogResult.No);
+                    messages = Ui.Answer(form, DialogResult.No);
                     await form.DeleteSelectedAsync();
                     Assert.StartsWith("Confirmation de suppression|Voulez-vous vraiment supprimer les dossiers AppData de 1 élément(s) ?", messages[1]);
                     Assert.True(Directory.Exists(residue));
 
-                    messages = Answer(form, DialogResult.Yes);
+                    messages = Ui.Answer(form, DialogResult.Yes);
                     await form.DeleteSelectedAsync();
                     Assert.False(Directory.Exists(residue));
                     Assert.True(Directory.Exists(guarded) && Directory.Exists(keyed));

@@ -20,11 +20,7 @@ namespace NettoyeurAppData.Tests
             {
                 Ui.Run(async form =>
                 {
-                    form.showMessage = (text, title, buttons, icon) =>
-                    {
-                        messages.Add(title + "|" + text);
-                        return System.Windows.Forms.DialogResult.OK;
-                    };
+                    messages = Ui.Answer(form, System.Windows.Forms.DialogResult.OK);
                     await form.ScanAsync();
                     beforeClicks();
                     foreach (var name in names) form.OpenDetectedPath(Row(form, disk.Id + name));

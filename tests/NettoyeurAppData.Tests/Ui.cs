@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -49,6 +50,18 @@ namespace NettoyeurAppData.Tests
                 form.Show();
             }));
             Assert.True(done.Task.Wait(TimeSpan.FromMinutes(2)), "the test did not end");
+        }
+
+        /// <summary>Answers every message box with answer and keeps "title|text" of each.</summary>
+        public static List<string> Answer(Form1 form, DialogResult answer)
+        {
+            var messages = new List<string>();
+            form.showMessage = (text, title, buttons, icon) =>
+            {
+                messages.Add(title + "|" + text);
+                return answer;
+            };
+            return messages;
         }
 
         public static Control Find(this Form1 form, string name) => form.Controls.Find(name, true)[0];
