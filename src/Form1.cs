@@ -228,8 +228,7 @@ namespace NettoyeurAppData
         /// </summary>
         void ColourRow(ListViewItem item)
         {
-            var entry = (AppDataEntry)item.Tag;
-            if (entry.IsResidue) item.BackColor = protectedPaths.Contains(entry.Path) ? Color.LightGreen : Color.LightCoral;
+            if (((AppDataEntry)item.Tag).IsResidue) item.BackColor = IsRed(item) ? Color.LightCoral : Color.LightGreen;
         }
 
         /// <summary>
