@@ -13,7 +13,7 @@ namespace NettoyeurAppData.Tests
         /// <summary>Scans the folders of disk with PATH set to path, then double-clicks each named row.</summary>
         static List<string> DoubleClick(FakeAppData disk, string path, Action beforeClicks, params string[] names)
         {
-            var messages = new List<string>();
+            List<string> messages = null;
             var oldPath = Environment.GetEnvironmentVariable("PATH");
             Environment.SetEnvironmentVariable("PATH", path);
             try
