@@ -103,7 +103,7 @@ namespace NettoyeurAppData
         }
 
         /// <summary>
-        /// Job 3: fills the list with one row for each folder of Roaming and Local AppData. The
+        /// Fills the list with one row for each folder of Roaming and Local AppData. The
         /// disk and registry work runs on the thread pool; the rows are made on the UI thread.
         /// </summary>
         internal async Task ScanAsync()
@@ -241,7 +241,7 @@ namespace NettoyeurAppData
         }
 
         /// <summary>
-        /// Job 4: selects every red row and no other.
+        /// Selects every red row and no other.
         /// </summary>
         internal void SelectResidues()
         {
@@ -250,7 +250,7 @@ namespace NettoyeurAppData
         }
 
         /// <summary>
-        /// Job 5: a Ctrl+Click on a residue row protects it, or takes its protection back.
+        /// A Ctrl+Click on a residue row protects it, or takes its protection back.
         /// </summary>
         internal void ToggleProtection(ListViewItem item, Keys modifiers)
         {
@@ -266,7 +266,7 @@ namespace NettoyeurAppData
         }
 
         /// <summary>
-        /// Job 6: deletes the AppData folders of the selected red rows once the user confirms,
+        /// Deletes the AppData folders of the selected red rows once the user confirms,
         /// then scans again. Registry keys are left alone.
         /// </summary>
         internal async Task DeleteSelectedAsync()
@@ -312,7 +312,7 @@ namespace NettoyeurAppData
         }
 
         /// <summary>
-        /// Job 7: opens the folder of the row's installed application in Explorer.
+        /// Opens the folder of the row's installed application in Explorer.
         /// </summary>
         internal void OpenDetectedPath(ListViewItem item)
         {
